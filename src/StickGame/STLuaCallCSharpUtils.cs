@@ -56,6 +56,7 @@ namespace StickGame {
 
 
         public static void testCSharpCallLua() {
+            STCSharpCallLua.Instance.Toast("testCSharpCallLua");
         }
 
     }

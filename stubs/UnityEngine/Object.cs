@@ -9,18 +9,35 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name { get; set; }
+        private string objectName;
+
+        // A component's name is its GameObject's, as in Unity.
+        public string name
+        {
+            get
+            {
+                Component comp = this as Component;
+                return comp != null ? comp.gameObject.name : objectName;
+            }
+            set
+            {
+                Component comp = this as Component;
+                if (comp != null)
+                {
+                    comp.gameObject.name = value;
+                }
+                else
+                {
+                    objectName = value;
+                }
+            }
+        }
 
         internal bool destroyed;
 
         /// <summary>Clones a GameObject with its components and children, or a component's
         /// GameObject, giving back the clone's matching component.</summary>
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        public static Object Instantiate(Object original, Transform parent = null)
         {
             Component comp = original as Component;
             GameObject source = comp != null ? comp.gameObject : original as GameObject;
@@ -35,9 +52,19 @@ namespace UnityEngine
             }
             if (comp == null)
             {
-                return clone as T;
+                return clone;
             }
-            return clone.components[source.components.IndexOf(comp)] as T;
+            return clone.components[source.components.IndexOf(comp)];
+        }
+
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            return (T)Instantiate(original, null);
+        }
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        {
+            return (T)Instantiate((Object)original, parent);
         }
 
         /// <summary>Destroys at once (Unity defers it to the end of the frame).</summary>
@@ -235,7 +262,6 @@ namespace UnityEngine
             {
                 owner = new GameObject(GetType().Name);
             }
-            name = owner.name;
             owner.components.Add(this);
         }
 
@@ -258,7 +284,6 @@ namespace UnityEngine
         {
             Component copy = (Component)MemberwiseClone();
             copy.owner = clone;
-            copy.name = clone.name;
             return copy;
         }
     }
