@@ -16,7 +16,6 @@ namespace UnityEngine.EventSystems
         /// <summary>Where the pointer is, in the coordinates of the UI it is over.</summary>
         public Vector2 position;
         public Vector2 pressPosition;
-        public Vector2 delta;
     }
 
     public interface IEventSystemHandler
@@ -36,11 +35,6 @@ namespace UnityEngine.EventSystems
     public interface IPointerClickHandler : IEventSystemHandler
     {
         void OnPointerClick(PointerEventData eventData);
-    }
-
-    public interface IBeginDragHandler : IEventSystemHandler
-    {
-        void OnBeginDrag(PointerEventData eventData);
     }
 
     public interface IDragHandler : IEventSystemHandler

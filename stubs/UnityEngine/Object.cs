@@ -2,6 +2,7 @@
 // Behaviour, MonoBehaviour). The engine is not rebuilt: this is a plain stand-in that keeps
 // objects, components and a frame loop in memory so the game's scripts can run outside Unity.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -103,11 +104,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b)
         {
             return !(a == b);
-        }
-
-        public static implicit operator bool(Object obj)
-        {
-            return obj != null;
         }
 
         public override bool Equals(object other)
@@ -217,11 +213,10 @@ namespace UnityEngine
             RectTransform from = (RectTransform)transform, to = (RectTransform)clone.transform;
             to.localPosition = from.localPosition;
             to.localEulerAngles = from.localEulerAngles;
-            to.localScale = from.localScale;
             to.sizeDelta = from.sizeDelta;
             for (int i = 1; i < components.Count; i++)
             {
-                clone.components.Add(components[i].CloneOnto(clone));
+                components[i].CloneOnto(clone);
             }
             for (int i = 0; i < transform.childCount; i++)
             {
@@ -280,11 +275,19 @@ namespace UnityEngine
             return owner.GetComponent<T>();
         }
 
-        internal virtual Component CloneOnto(GameObject clone)
+        /// <summary>A new component of this type on the clone. As with Unity's serialisation, its
+        /// public fields are copied, but not collections, which start as the class makes them.</summary>
+        internal void CloneOnto(GameObject clone)
         {
-            Component copy = (Component)MemberwiseClone();
-            copy.owner = clone;
-            return copy;
+            pendingOwner = clone;
+            Component copy = (Component)Activator.CreateInstance(GetType(), true);
+            foreach (FieldInfo field in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (field.FieldType == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(field.FieldType))
+                {
+                    field.SetValue(copy, field.GetValue(this));
+                }
+            }
         }
     }
 
@@ -301,14 +304,6 @@ namespace UnityEngine
         public MonoBehaviour()
         {
             live.Add(this);
-        }
-
-        internal override Component CloneOnto(GameObject clone)
-        {
-            MonoBehaviour copy = (MonoBehaviour)base.CloneOnto(clone);
-            copy.started = false;
-            live.Add(copy);
-            return copy;
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Transform and RectTransform: a parent/child tree with local
-// position, rotation, scale and (for UI) size. No world-space maths; the engine is not rebuilt.
+// position, rotation and (for UI) size. No world-space maths; the engine is not rebuilt.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,7 +11,6 @@ namespace UnityEngine
 
         public Vector3 localPosition;
         public Vector3 localEulerAngles;
-        public Vector3 localScale = Vector3.one;
 
         public Transform parent
         {
@@ -27,25 +26,6 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return children[index];
-        }
-
-        public int GetSiblingIndex()
-        {
-            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform != null)
-            {
-                parentTransform.children.Remove(this);
-                parentTransform.children.Insert(index, this);
-            }
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
         }
 
         public void SetParent(Transform newParent)
