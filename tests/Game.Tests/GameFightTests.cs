@@ -13,12 +13,7 @@ public class GameFightTests : IDisposable
 
     public GameFightTests()
     {
-        while (true)
-        {
-            GameServer.Server s = new GameServer.Server(FreePort());
-            try { s.Start(); server = s; break; }
-            catch (SocketException) { }
-        }
+        server = TestServer.Start();
         Lua(@"kcpPort = " + (server.port + 1) + @"
             function info(port, userId)
                 local i = CS.Game.FightConnectInfo()
@@ -28,15 +23,6 @@ public class GameFightTests : IDisposable
     }
 
     public void Dispose() { server.Stop(); }
-
-    static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
 
     static object[] Lua(string chunk) { return MonoSingleton<XLuaManager>.Instance.GetLuaEnv().DoString(chunk); }
 
@@ -155,7 +141,7 @@ public class GameFightTests : IDisposable
     public void ErrorPaths_TimeoutDropAndCloseReportOnlyLostConnections()
     {
         Lua(@"lost = CS.Game.SceneManager()
-            lost:ConnectKcp(info(" + FreePort() + @", 1001))
+            lost:ConnectKcp(info(" + TestServer.FreePort() + @", 1001))
             function step() lost:Update() end");
         Assert.Equal("NetDisconnect\tfalse\n", Run(301, 0));
 

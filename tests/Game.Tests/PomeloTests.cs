@@ -14,24 +14,10 @@ public class PomeloTests : IDisposable
 
     public PomeloTests()
     {
-        while (true)
-        {
-            GameServer.Server s = new GameServer.Server(FreePort());
-            try { s.Start(); server = s; return; }
-            catch (SocketException) { }
-        }
+        server = TestServer.Start();
     }
 
     public void Dispose() { server.Stop(); }
-
-    static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
 
     static JsonObject Json(string s) { return (JsonObject)SimpleJson.SimpleJson.DeserializeObject(s); }
 
@@ -80,7 +66,7 @@ public class PomeloTests : IDisposable
     [Fact]
     public void ErrorPaths_TcpRefusedIsError_KcpUnansweredTimesOutAndDisposes()
     {
-        int dead = FreePort();
+        int dead = TestServer.FreePort();
         PomeloClientTcp tcp = new PomeloClientTcp();
         tcp.initClient("127.0.0.1", dead);
         Assert.Equal(NetWorkState.ERROR, tcp.netWorkState);
