@@ -358,7 +358,7 @@ namespace XLua
             DynValue callback;
             if (!methodCallbacks.TryGetValue(key, out callback))
             {
-                MethodBase[] methods = type.GetMethods(BindingFlags.Public | (instance ? BindingFlags.Instance : BindingFlags.Static))
+                MethodBase[] methods = type.GetMethods(BindingFlags.Public | BindingFlags.FlattenHierarchy | (instance ? BindingFlags.Instance : BindingFlags.Static))
                     .Where(m => m.Name == name && !m.IsGenericMethodDefinition).ToArray();
                 callback = DynValue.NewCallback((context, args) =>
                 {
@@ -456,7 +456,7 @@ namespace XLua
             meta["__index"] = DynValue.NewCallback((context, args) =>
             {
                 string name = args[1].CastToString();
-                BindingFlags flags = BindingFlags.Public | BindingFlags.Static;
+                BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
                 FieldInfo field = type.GetField(name, flags);
                 PropertyInfo property = type.GetProperty(name, flags);
                 Type nested = type.GetNestedType(name);
@@ -477,7 +477,7 @@ namespace XLua
             meta["__newindex"] = DynValue.NewCallback((context, args) =>
             {
                 string name = args[1].CastToString();
-                BindingFlags flags = BindingFlags.Public | BindingFlags.Static;
+                BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
                 FieldInfo field = type.GetField(name, flags);
                 PropertyInfo property = type.GetProperty(name, flags);
                 if (field != null)
