@@ -283,16 +283,7 @@ namespace XLua
                 {
                     continue;
                 }
-                FieldInfo field = type.GetField(pair.Key.String, BindingFlags.Public | BindingFlags.Instance);
-                PropertyInfo property = type.GetProperty(pair.Key.String, BindingFlags.Public | BindingFlags.Instance);
-                if (field != null)
-                {
-                    field.SetValue(obj, ToCs(pair.Value, field.FieldType));
-                }
-                else if (property != null && property.CanWrite)
-                {
-                    property.SetValue(obj, ToCs(pair.Value, property.PropertyType));
-                }
+                SetMember(type, obj, pair.Key.String, pair.Value);
             }
             return obj;
         }
@@ -449,48 +440,61 @@ namespace XLua
             return cls;
         }
 
+        private static BindingFlags MemberFlags(object target)
+        {
+            return BindingFlags.Public | BindingFlags.FlattenHierarchy | (target == null ? BindingFlags.Static : BindingFlags.Instance);
+        }
+
+        /// <summary>A public field, property or method group by reflection: the object's, or the
+        /// type's static one when target is null. Nil where there is none.</summary>
+        private DynValue GetMember(Type type, object target, string name)
+        {
+            FieldInfo field = type.GetField(name, MemberFlags(target));
+            PropertyInfo property = type.GetProperties(MemberFlags(target)).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0 && p.CanRead);
+            if (field != null)
+            {
+                return ToLua(field.GetValue(target));
+            }
+            if (property != null)
+            {
+                return ToLua(property.GetValue(target));
+            }
+            return type.GetMember(name, MemberTypes.Method, MemberFlags(target)).Length > 0 ? MethodCallback(type, name, target != null) : DynValue.Nil;
+        }
+
+        /// <summary>Sets a public field or property by reflection, as GetMember reads it; false
+        /// where there is none.</summary>
+        private bool SetMember(Type type, object target, string name, DynValue value)
+        {
+            FieldInfo field = type.GetField(name, MemberFlags(target));
+            PropertyInfo property = type.GetProperties(MemberFlags(target)).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0 && p.CanWrite);
+            if (field != null)
+            {
+                field.SetValue(target, ToCs(value, field.FieldType));
+                return true;
+            }
+            if (property != null)
+            {
+                property.SetValue(target, ToCs(value, property.PropertyType));
+                return true;
+            }
+            return false;
+        }
+
         internal Table ClassMeta(Type type, DynValue constructor)
         {
             Table meta = new Table(script);
             meta["__call"] = constructor;
             meta["__index"] = DynValue.NewCallback((context, args) =>
             {
-                string name = args[1].CastToString();
-                BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
-                FieldInfo field = type.GetField(name, flags);
-                PropertyInfo property = type.GetProperty(name, flags);
-                Type nested = type.GetNestedType(name);
-                if (field != null)
-                {
-                    return ToLua(field.GetValue(null));
-                }
-                if (property != null)
-                {
-                    return ToLua(property.GetValue(null));
-                }
-                if (nested != null)
-                {
-                    return DynValue.NewTable(ClassTable(nested));
-                }
-                return type.GetMember(name, MemberTypes.Method, flags).Length > 0 ? MethodCallback(type, name, false) : DynValue.Nil;
+                Type nested = type.GetNestedType(args[1].CastToString());
+                return nested != null ? DynValue.NewTable(ClassTable(nested)) : GetMember(type, null, args[1].CastToString());
             });
             meta["__newindex"] = DynValue.NewCallback((context, args) =>
             {
-                string name = args[1].CastToString();
-                BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
-                FieldInfo field = type.GetField(name, flags);
-                PropertyInfo property = type.GetProperty(name, flags);
-                if (field != null)
+                if (!SetMember(type, null, args[1].CastToString(), args[2]))
                 {
-                    field.SetValue(null, ToCs(args[2], field.FieldType));
-                }
-                else if (property != null)
-                {
-                    property.SetValue(null, ToCs(args[2], property.PropertyType));
-                }
-                else
-                {
-                    throw new ScriptRuntimeException(type.FullName + " has no static member " + name);
+                    throw new ScriptRuntimeException(type.FullName + " has no static member " + args[1].CastToString());
                 }
                 return DynValue.Void;
             });
@@ -639,19 +643,7 @@ namespace XLua
                 {
                     return translator.ToLua(dictionary[name]);
                 }
-                Type type = obj.GetType();
-                FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.Instance);
-                PropertyInfo property = type.GetProperties().FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0 && p.GetGetMethod() != null && !p.GetGetMethod().IsStatic);
-                if (field != null)
-                {
-                    return translator.ToLua(field.GetValue(obj));
-                }
-                if (property != null)
-                {
-                    return translator.ToLua(property.GetValue(obj));
-                }
-                return type.GetMember(name, MemberTypes.Method, BindingFlags.Public | BindingFlags.Instance).Length > 0
-                    ? translator.MethodCallback(type, name, true) : DynValue.Nil;
+                return translator.GetMember(obj.GetType(), obj, name);
             }
 
             public bool SetIndex(Script script, object obj, DynValue index, DynValue value, bool isDirectIndexing)
@@ -666,20 +658,7 @@ namespace XLua
                         return true;
                     }
                 }
-                Type type = obj.GetType();
-                FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.Instance);
-                PropertyInfo property = type.GetProperties().FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0 && p.CanWrite);
-                if (field != null)
-                {
-                    field.SetValue(obj, translator.ToCs(value, field.FieldType));
-                    return true;
-                }
-                if (property != null)
-                {
-                    property.SetValue(obj, translator.ToCs(value, property.PropertyType));
-                    return true;
-                }
-                return false;
+                return translator.SetMember(obj.GetType(), obj, name, value);
             }
 
             /// <summary>A C# delegate is callable from Lua.</summary>
