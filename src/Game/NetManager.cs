@@ -83,7 +83,7 @@ namespace Game
                 return;
             }
             pomeloClient.update();
-            NetWorkState state = pomeloClient.netWorkState;
+            NetWorkState state = pomeloClient == null ? netWorkState : pomeloClient.netWorkState;
             if (state == netWorkState)
             {
                 return;

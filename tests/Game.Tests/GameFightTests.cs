@@ -149,9 +149,11 @@ public class GameFightTests : IDisposable
             b = CS.Game.NetManager(); b:connect(info(kcpPort, 1003))
             function step() a:Update(); b:Update() return a.entered and b.entered end");
         Assert.DoesNotContain("NetDisconnect", Run());
-        Lua("ca = a.pomeloClient; a:Disconnect(); b:Dispose()");
-        Assert.DoesNotContain("NetDisconnect", Run(5, 0));
-        Assert.Equal(new object[] { 3.0, null, null }, Lua("return ca.netWorkState, a.pomeloClient, b.pomeloClient")); // DISCONNECTED
+        Lua(@"a:Dispose(); cb = b.pomeloClient
+            b:SendBattleContinue(false, function() b:Disconnect() end) -- closed by a handler that update() runs
+            function step() a:Update(); b:Update() return b.pomeloClient == nil end");
+        Assert.DoesNotContain("NetDisconnect", Run());
+        Assert.Equal(new object[] { 3.0, null, null }, Lua("return cb.netWorkState, a.pomeloClient, b.pomeloClient")); // DISCONNECTED
 
         Lua(@"c = CS.Game.NetManager(); c:connect(info(kcpPort, 1004))
             function step() c:Update() return c.entered end");
