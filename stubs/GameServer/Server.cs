@@ -218,9 +218,7 @@ namespace GameServer
             {
                 case "fight.fightHandler.enter":
                     if (!joined.Contains(session)) joined.Add(session);
-                    foreach (KeyValuePair<string, object> kv in msg) res[kv.Key] = kv.Value;
-                    res["code"] = 200L;
-                    break;
+                    goto default;
                 case "fight.fightHandler.frameKey":
                     JsonObject frame = new JsonObject();
                     frame["frame"] = (long)(frames.Count + 1);

@@ -571,9 +571,9 @@ namespace XLua
                     }
                     foreach (string ns in types.Select(t => t.Namespace).Where(n => n != null).Distinct())
                     {
-                        for (int dot = 0; dot >= 0; dot = ns.IndexOf('.', dot + 1))
+                        for (int dot = ns.IndexOf('.'); dot >= 0; dot = ns.IndexOf('.', dot + 1))
                         {
-                            namespaces.Add(dot == 0 ? ns : ns.Substring(0, dot));
+                            namespaces.Add(ns.Substring(0, dot));
                         }
                         namespaces.Add(ns);
                     }
