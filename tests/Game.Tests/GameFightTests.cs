@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -29,12 +26,7 @@ public class GameFightTests : IDisposable
     // Calls the Lua global step() once a frame until it returns true; the output printed meanwhile.
     static string Run(int frames = 300, int sleepMs = 10)
     {
-        TextWriter stdout = Console.Out;
-        StringWriter captured = new StringWriter();
-        Console.SetOut(captured);
-        try { for (int i = 0; i < frames && !true.Equals(Lua("return step()")[0]); i++) Thread.Sleep(sleepMs); }
-        finally { Console.SetOut(stdout); }
-        return captured.ToString().Replace("\r", "");
+        return Output.Of(() => { for (int i = 0; i < frames && !true.Equals(Lua("return step()")[0]); i++) Thread.Sleep(sleepMs); });
     }
 
     [Fact]

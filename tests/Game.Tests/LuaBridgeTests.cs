@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,22 +7,6 @@ public class LuaBridgeTests
     private static object[] Lua(string chunk)
     {
         return MonoSingleton<XLuaManager>.Instance.GetLuaEnv().DoString(chunk);
-    }
-
-    private static string Printed(Action action)
-    {
-        TextWriter stdout = Console.Out;
-        StringWriter captured = new StringWriter();
-        Console.SetOut(captured);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(stdout);
-        }
-        return captured.ToString();
     }
 
     [Fact]
@@ -35,7 +18,7 @@ public class LuaBridgeTests
         Assert.Null(lua.TryGetFromCache("Prefabs/cat"));
         Assert.Null(lua.TryGetObjectFromCache("Prefabs/none"));
 
-        string printed = Printed(() =>
+        string printed = Output.Of(() =>
         {
             lua.Toast("hello");
             lua.ShowUI("FightUI");
@@ -43,7 +26,7 @@ public class LuaBridgeTests
             lua.AddBattleContinueListen();
             lua.NetDisconnect(true);
         });
-        Assert.Equal("Toast\thello\nShowUI\tFightUI\nShowFightResult\t2\nAddBattleContinueListen\nNetDisconnect\ttrue\n", printed.Replace("\r", ""));
+        Assert.Equal("Toast\thello\nShowUI\tFightUI\nShowFightResult\t2\nAddBattleContinueListen\nNetDisconnect\ttrue\n", printed);
     }
 
     [Fact]
@@ -57,7 +40,7 @@ public class LuaBridgeTests
         Assert.Equal(new object[] { 1.0, "x", true, false }, got[..4]);
         Assert.Contains("InvalidCastException", (string)got[4]);
 
-        Assert.Equal("Toast\ttestCSharpCallLua\n", Printed(() => Lua("CS.StickGame.STLuaCallCSharpUtils.testCSharpCallLua()")).Replace("\r", ""));
+        Assert.Equal("Toast\ttestCSharpCallLua\n", Output.Of(() => Lua("CS.StickGame.STLuaCallCSharpUtils.testCSharpCallLua()")));
     }
 
     [Fact]

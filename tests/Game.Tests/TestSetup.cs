@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Xunit;
@@ -25,5 +27,19 @@ static class TestServer
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         return port;
+    }
+}
+
+static class Output
+{
+    // What action prints to the console, with "\n" line ends.
+    public static string Of(Action action)
+    {
+        TextWriter stdout = Console.Out;
+        StringWriter captured = new StringWriter();
+        Console.SetOut(captured);
+        try { action(); }
+        finally { Console.SetOut(stdout); }
+        return captured.ToString().Replace("\r", "");
     }
 }
