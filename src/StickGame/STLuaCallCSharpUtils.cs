@@ -38,7 +38,7 @@ namespace StickGame {
             var reg1 = new System.Text.RegularExpressions.Regex(patten);
 
             //国内电话匹配规则2
-            string patten2 = @"^1[34578][01256]\d{8}";
+            string patten2 = @"^1[34578][01256]\d{8}$";
             var reg2 = new System.Text.RegularExpressions.Regex(patten2);
 
             //国内电话匹配规则3

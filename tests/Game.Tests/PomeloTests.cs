@@ -64,12 +64,27 @@ public class PomeloTests : IDisposable
     public void Kcp_HandshakeRequestAndPush() { RunJob(new PomeloClientKcp(), server.port + 1); }
 
     [Fact]
-    public void ErrorPaths_TcpRefusedIsError_KcpUnansweredTimesOutAndDisposes()
+    public void ErrorPaths_TcpRefusedIsError_UnansweredHandshakeTimesOutAndDisposes()
     {
         int dead = TestServer.FreePort();
         PomeloClientTcp tcp = new PomeloClientTcp();
         tcp.initClient("127.0.0.1", dead);
         Assert.Equal(NetWorkState.ERROR, tcp.netWorkState);
+
+        // TCP to a listener that never answers the handshake, and UDP with nothing listening.
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        PomeloClientTcp tcpSilent = new PomeloClientTcp();
+        PomeloClientUdp udp = new PomeloClientUdp();
+        Thread udpInit = new Thread(() => udp.initClient("127.0.0.1", dead));
+        udpInit.Start();
+        tcpSilent.initClient("127.0.0.1", ((IPEndPoint)silent.LocalEndpoint).Port);
+        udpInit.Join();
+        tcpSilent.disconnect();
+        udp.disconnect();
+        silent.Stop();
+        Assert.Equal(NetWorkState.TIMEOUT, tcpSilent.netWorkState);
+        Assert.Equal(NetWorkState.TIMEOUT, udp.netWorkState);
 
         PomeloClientKcp kcp = new PomeloClientKcp();
         List<NetWorkState> states = new List<NetWorkState>();

@@ -104,7 +104,7 @@ namespace Pomelo.DotNetClient
             }), socket);
 
             // Blocks the calling thread for up to timeoutMSec while the connect and handshake run.
-            if (timeoutEvent.WaitOne((int)timeoutMSec, false))
+            if (!timeoutEvent.WaitOne((int)timeoutMSec, false))
             {
                 if (netWorkState != NetWorkState.CONNECTED && netWorkState != NetWorkState.ERROR)
                 {

@@ -41,7 +41,7 @@ namespace Pomelo.DotNetClient
 
             // Blocks the calling thread for up to timeoutMSec, or until the handshake callback
             // signals.
-            if (timeoutEvent.WaitOne((int)timeoutMSec, false))
+            if (!timeoutEvent.WaitOne((int)timeoutMSec, false))
             {
                 if (netWorkState != NetWorkState.CONNECTED && netWorkState != NetWorkState.ERROR)
                 {
