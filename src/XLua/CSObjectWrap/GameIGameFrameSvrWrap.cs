@@ -18,20 +18,20 @@ namespace XLua.CSObjectWrap
 		
         public static void __Register(System.IntPtr L)
         {
-			ObjectTranslator ObjectTranslatorIns = ObjectTranslatorPool.Instance.Find(L);
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			System.Type type = typeof(Game.IGameFrameSvr);
 			// The counts are size hints for the tables: no metamethods, 3 methods, no getters or
 			// setters. Keep the 3 in step with the RegisterFunc calls below.
-			Utils.BeginObjectRegister(type, L, ObjectTranslatorIns, 0, 3, 0, 0, -1);
-			// Index -3 is the method table that BeginObjectRegister left on the stack.
-			Utils.RegisterFunc(L, -3, "Connect", _m_Connect);
-			Utils.RegisterFunc(L, -3, "SendGameFrameKey", _m_SendGameFrameKey);
-			Utils.RegisterFunc(L, -3, "Update", _m_Update);
-			Utils.EndObjectRegister(type, L, ObjectTranslatorIns, null, null, null, null, null);
+			Utils.BeginObjectRegister(type, L, translator, 0, 3, 0, 0, -1);
+			// METHOD_IDX is the method table that BeginObjectRegister left on the stack.
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Connect", _m_Connect);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SendGameFrameKey", _m_SendGameFrameKey);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Update", _m_Update);
+			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
 
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
-            Utils.EndClassRegister(type, L, ObjectTranslatorIns);
+            Utils.EndClassRegister(type, L, translator);
         }
 		
 		/// <summary>

@@ -19,54 +19,54 @@ namespace XLua.CSObjectWrap
 		
         public static void __Register(System.IntPtr L)
         {
-			ObjectTranslator ObjectTranslatorIns = ObjectTranslatorPool.Instance.Find(L);
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			System.Type type = typeof(Game.NetManager);
 			// 19 is the method-table size hint: the 11 RegisterFunc entries plus the 8 lazy
 			// entries. Update it when either list changes.
-			Utils.BeginObjectRegister(type, L, ObjectTranslatorIns, 0, 19, 0, 0, -1);
+			Utils.BeginObjectRegister(type, L, translator, 0, 19, 0, 0, -1);
 			// Lua names are case-sensitive, so "connect" and "Connect" are separate entries bound
 			// to different C# methods.
-			Utils.RegisterFunc(L, -3, "connect", _m_connect);
-			Utils.RegisterFunc(L, -3, "Disconnect", _m_Disconnect);
-			Utils.RegisterFunc(L, -3, "SetIpInfo", _m_SetIpInfo);
-			Utils.RegisterFunc(L, -3, "InitClient", _m_InitClient);
-			Utils.RegisterFunc(L, -3, "Update", _m_Update);
-			Utils.RegisterFunc(L, -3, "Connect", _m_Connect);
-			Utils.RegisterFunc(L, -3, "getMissPackage", _m_getMissPackage);
-			Utils.RegisterFunc(L, -3, "SendGameFrameKey", _m_SendGameFrameKey);
-			Utils.RegisterFunc(L, -3, "SendSingleBoard", _m_SendSingleBoard);
-			Utils.RegisterFunc(L, -3, "SendBattleContinue", _m_SendBattleContinue);
-			Utils.RegisterFunc(L, -3, "Dispose", _m_Dispose);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "connect", _m_connect);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Disconnect", _m_Disconnect);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SetIpInfo", _m_SetIpInfo);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "InitClient", _m_InitClient);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Update", _m_Update);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Connect", _m_Connect);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "getMissPackage", _m_getMissPackage);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SendGameFrameKey", _m_SendGameFrameKey);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SendSingleBoard", _m_SendSingleBoard);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SendBattleContinue", _m_SendBattleContinue);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Dispose", _m_Dispose);
 			// These entries are resolved by reflection on first use, not through a generated
 			// function like the ones above.
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_connect", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_Disconnect", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_Update", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_Connect", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_getMissPackage", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_SendGameFrameKey", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_SendSingleBoard", type, LazyMemberTypes.Method, false);
-			Utils.RegisterLazyFunc(L, -3, "<>xLuaBaseProxy_SendBattleContinue", type, LazyMemberTypes.Method, false);
-			Utils.EndObjectRegister(type, L, ObjectTranslatorIns, null, null, null, null, null);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_connect", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_Disconnect", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_Update", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_Connect", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_getMissPackage", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_SendGameFrameKey", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_SendSingleBoard", type, LazyMemberTypes.Method, false);
+			Utils.RegisterLazyFunc(L, Utils.METHOD_IDX, "<>xLuaBaseProxy_SendBattleContinue", type, LazyMemberTypes.Method, false);
+			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
 
             // The class table gets one field. __CreateInstance handles calls made on the class
             // itself.
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
-            Utils.EndClassRegister(type, L, ObjectTranslatorIns);
+            Utils.EndClassRegister(type, L, translator);
         }
 		
 		[MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         static int __CreateInstance(System.IntPtr L)
         {
 			try {
-				ObjectTranslator ObjectTranslatorIns = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			    // When Lua calls NetManager() with no arguments, only the class table is on the
 			    // stack. Any extra argument falls through to the error below.
 			    if(LuaAPI.lua_gettop(L) == 1)
 				{
 					Game.NetManager gen_ret = new Game.NetManager();
-					ObjectTranslatorIns.Push(L, gen_ret);
+					translator.Push(L, gen_ret);
 					
 					return 1;
 				}

@@ -19,47 +19,47 @@ namespace XLua.CSObjectWrap
 		
         public static void __Register(System.IntPtr L)
         {
-			ObjectTranslator ObjectTranslatorIns = ObjectTranslatorPool.Instance.Find(L);
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			System.Type type = typeof(Game.SceneManager);
 			// Size hints: 10 methods and 1 getter. gameManager gets no setter here.
-			Utils.BeginObjectRegister(type, L, ObjectTranslatorIns, 0, 10, 1, 0, -1);
-			Utils.RegisterFunc(L, -3, "FixUpdate", _m_FixUpdate);
-			Utils.RegisterFunc(L, -3, "Update", _m_Update);
-			Utils.RegisterFunc(L, -3, "InitGame", _m_InitGame);
-			Utils.RegisterFunc(L, -3, "CleanCache", _m_CleanCache);
-			Utils.RegisterFunc(L, -3, "playSingle", _m_playSingle);
-			Utils.RegisterFunc(L, -3, "LoadRes", _m_LoadRes);
-			Utils.RegisterFunc(L, -3, "ConnectKcp", _m_ConnectKcp);
-			Utils.RegisterFunc(L, -3, "SendBattleContinue", _m_SendBattleContinue);
-			Utils.RegisterFunc(L, -3, "SendBattleEnd", _m_SendBattleEnd);
+			Utils.BeginObjectRegister(type, L, translator, 0, 10, 1, 0, -1);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "FixUpdate", _m_FixUpdate);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Update", _m_Update);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "InitGame", _m_InitGame);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CleanCache", _m_CleanCache);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "playSingle", _m_playSingle);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "LoadRes", _m_LoadRes);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ConnectKcp", _m_ConnectKcp);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SendBattleContinue", _m_SendBattleContinue);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SendBattleEnd", _m_SendBattleEnd);
 			// Lua names are case-sensitive, so "sendBattleContinueTimeout" must be called with a
 			// lowercase first letter.
-			Utils.RegisterFunc(L, -3, "sendBattleContinueTimeout", _m_sendBattleContinueTimeout);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "sendBattleContinueTimeout", _m_sendBattleContinueTimeout);
 			
 			
-			// Index -2 is the getter table, so Lua reads obj.gameManager as a field, without a
+			// GETTER_IDX is the getter table, so Lua reads obj.gameManager as a field, without a
 			// call.
-			Utils.RegisterFunc(L, -2, "gameManager", _g_get_gameManager);
+			Utils.RegisterFunc(L, Utils.GETTER_IDX, "gameManager", _g_get_gameManager);
             
 			
-			Utils.EndObjectRegister(type, L, ObjectTranslatorIns, null, null, null, null, null);
+			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
 
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
-            Utils.EndClassRegister(type, L, ObjectTranslatorIns);
+            Utils.EndClassRegister(type, L, translator);
         }
 		
 		[MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         static int __CreateInstance(System.IntPtr L)
         {
 			try {
-				ObjectTranslator ObjectTranslatorIns = ObjectTranslatorPool.Instance.Find(L);
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			    // Only the class table is on the stack for SceneManager() with no arguments. Any
 			    // argument ends in the error below.
 			    if(LuaAPI.lua_gettop(L) == 1)
 				{
 					Game.SceneManager gen_ret = new Game.SceneManager();
-					ObjectTranslatorIns.Push(L, gen_ret);
+					translator.Push(L, gen_ret);
 					
 					return 1;
 				}
