@@ -9,7 +9,7 @@ namespace Game
     {
         void Connect();
 
-        void SendGameFrameKey(List<uint> Keyvar);
+        void SendGameFrameKey(List<uint> frameKeyArray);
 
         void Update();
     }

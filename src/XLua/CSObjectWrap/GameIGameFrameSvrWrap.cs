@@ -80,9 +80,9 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			
 			    Game.IGameFrameSvr gen_to_be_invoked = (Game.IGameFrameSvr)translator.FastGetCSObj(L, 1);
-                System.Collections.Generic.List<uint> _Keyvar = (System.Collections.Generic.List<uint>)translator.GetObject(L, 2, typeof(System.Collections.Generic.List<uint>));
+                System.Collections.Generic.List<uint> _frameKeyArray = (System.Collections.Generic.List<uint>)translator.GetObject(L, 2, typeof(System.Collections.Generic.List<uint>));
                 
-                gen_to_be_invoked.SendGameFrameKey( _Keyvar );
+                gen_to_be_invoked.SendGameFrameKey( _frameKeyArray );
                 
                 
                 
