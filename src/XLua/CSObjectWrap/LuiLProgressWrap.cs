@@ -138,9 +138,9 @@ namespace XLua.CSObjectWrap
                 Lui.LProgress self = (Lui.LProgress)translator.FastGetCSObj(L, 1);
                 // Both arguments are read by position. A missing third argument becomes 0 and
                 // raises no error, so scripts must pass both.
-                float first = (float)LuaAPI.lua_tonumber(L, 2);
-                float second = (float)LuaAPI.lua_tonumber(L, 3);
-                self.startProgress(first, second);
+                float target = (float)LuaAPI.lua_tonumber(L, 2);
+                float seconds = (float)LuaAPI.lua_tonumber(L, 3);
+                self.startProgress(target, seconds);
                 return 0;
             }
             catch (Exception e)
