@@ -10,8 +10,8 @@ namespace Pomelo.DotNetClient
     public class PomeloClientKcp : PomeloClient
     {
         Thread kcpThread;
-        uint second = 0;
-        uint timeoutSecond = 0;
+        uint currentMSec = 0;
+        uint connectingFrames = 0;
 
         IntPtr kcpSocket = IntPtr.Zero;
         public uint nKcpConv = 123123;     // 会话编号
@@ -57,17 +57,17 @@ namespace Pomelo.DotNetClient
                 }
             });
 
-            timeoutSecond = 0;
+            connectingFrames = 0;
         }
 
         public override void update()
         {
             if (netWorkState == NetWorkState.CONNECTING)
             {
-                timeoutSecond++;
+                connectingFrames++;
                 // Counts update calls, assuming 60 a second. With timeoutMSec at 5000 the limit is
                 // 300 calls.
-                if (timeoutSecond > timeoutMSec * 60 / 1000)
+                if (connectingFrames > timeoutMSec * 60 / 1000)
                 {
                     NetWorkChanged(NetWorkState.TIMEOUT);
                     Dispose();
@@ -90,8 +90,8 @@ namespace Pomelo.DotNetClient
             {
                 // The KCP clock is a fixed 16 ms step per call, about one frame at 60 a second,
                 // not wall time.
-                second += 16;
-                kcp.ikcp_update(protocol.transporter.kcpSocket, second);
+                currentMSec += 16;
+                kcp.ikcp_update(protocol.transporter.kcpSocket, currentMSec);
 
                 // Drains every complete message each frame. It also stops if processing a message
                 // disposed the client.
@@ -105,13 +105,13 @@ namespace Pomelo.DotNetClient
                         if (nSize > buffer.Length)
                         {
                             byte[] nBuffer = new byte[nSize];
-                            int p1 = kcp.ikcp_recv(protocol.transporter.kcpSocket, nBuffer, nSize);
-                            protocol.transporter.processBytes(nBuffer, 0, p1);
+                            int nRecvSize = kcp.ikcp_recv(protocol.transporter.kcpSocket, nBuffer, nSize);
+                            protocol.transporter.processBytes(nBuffer, 0, nRecvSize);
                         }
                         else
                         {
-                            int p1 = kcp.ikcp_recv(protocol.transporter.kcpSocket, buffer, nSize);
-                            protocol.transporter.processBytes(buffer, 0, p1);
+                            int nRecvSize = kcp.ikcp_recv(protocol.transporter.kcpSocket, buffer, nSize);
+                            protocol.transporter.processBytes(buffer, 0, nRecvSize);
                         }
                     }
                     else
