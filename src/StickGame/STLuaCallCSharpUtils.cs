@@ -20,8 +20,7 @@ namespace StickGame {
         public static JsonObject getJsonObject(string strJson)
         {
             // The JSON text must have an object at top level, or this cast throws.
-            JsonObject joInfo= (JsonObject)SimpleJson.SimpleJson.DeserializeObject(strJson);
-            return joInfo;
+            return (JsonObject)SimpleJson.SimpleJson.DeserializeObject(strJson);
         }
 
         bool CheckPhoneIsAble(string input)
@@ -34,16 +33,16 @@ namespace StickGame {
             }
 
             //国内电话匹配规则1
-            string patten = @"^1[3578][01379]\d{8}$";
-            var reg1 = new System.Text.RegularExpressions.Regex(patten);
+            string pattern = @"^1[3578][01379]\d{8}$";
+            var reg1 = new System.Text.RegularExpressions.Regex(pattern);
 
             //国内电话匹配规则2
-            string patten2 = @"^1[34578][01256]\d{8}$";
-            var reg2 = new System.Text.RegularExpressions.Regex(patten2);
+            string pattern2 = @"^1[34578][01256]\d{8}$";
+            var reg2 = new System.Text.RegularExpressions.Regex(pattern2);
 
             //国内电话匹配规则3
-            string patten3 = @"^(1[012345678]\d{8}|1[345678][012356789]\d{8})$";
-            var reg3 = new System.Text.RegularExpressions.Regex(patten3);
+            string pattern3 = @"^(1[012345678]\d{8}|1[345678][012356789]\d{8})$";
+            var reg3 = new System.Text.RegularExpressions.Regex(pattern3);
 
             // Matching any one of the three rules is enough.
             if (reg1.IsMatch(input) || reg2.IsMatch(input) || reg3.IsMatch(input))
