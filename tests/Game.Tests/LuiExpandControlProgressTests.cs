@@ -1,6 +1,6 @@
 using Xunit;
 
-// Issue 6: Lui expandable list, joystick and progress bar, driven from Lua through the wraps.
+// Lui expandable list, joystick and progress bar, driven from Lua through the wraps.
 public class LuiExpandControlProgressTests
 {
     // put(...) collects values (numbers as %g) that the chunk returns joined by spaces.

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Issue 5: Lui table, page and grid page views and the pick mark, driven from Lua through the wraps.
+// Lui table, page and grid page views and the pick mark, driven from Lua through the wraps.
 public class LuiPageViewTests
 {
     private static string Lua(string chunk)

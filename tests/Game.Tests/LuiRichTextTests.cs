@@ -1,6 +1,6 @@
 using Xunit;
 
-// Issue 7: Lui rich text, driven from Lua through the wrap.
+// Lui rich text, driven from Lua through the wrap.
 public class LuiRichTextTests
 {
     private static string Lua(string chunk)
